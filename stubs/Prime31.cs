@@ -54,7 +54,7 @@ namespace Prime31
 
 		public static void purchaseProduct(string sku)
 		{
-			Debug.Log("GoogleIAB.purchaseProduct: " + sku);
+			Debug.Log("GoogleIAB.purchaseProduct: " + sku + (paid.Contains(sku) ? ": paid" : ": refused, not paid"));
 			if (paid.Contains(sku))
 				GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = sku });
 			else

@@ -19,24 +19,31 @@ public class GameTests
 		Console.SetOut(output);
 	}
 
-	static void Boot()
-	{
-		new GameObject("GameConfigs").AddComponent<GameConfigs>();
-		Engine.Frame();
-		Engine.Wait(0.2f);
-	}
-
 	[Fact]
 	public void BootLoadsMenuAndAsksForAnInterstitialUnlessAdsAreBought()
 	{
-		Boot();
+		Scenes.Boot();
 		Assert.Equal("MenuPage", Application.loadedLevelName);
 		Assert.True(AdMobAndroid.isInterstitalReady());
 
 		Engine.Reset();
 		PlayerPrefs.SetInt("NoAdsBuy", 1);
-		Boot();
+		Scenes.Boot();
 		Assert.Equal("MenuPage", Application.loadedLevelName);
 		Assert.False(AdMobAndroid.isInterstitalReady());
+	}
+
+	[Fact]
+	public void WonPageMovesProgressOnAndNextGoesThroughLoadingToUpgrades()
+	{
+		Scenes.Boot();
+		Status.currentlevel = 3;
+		Scenes.Run("LevelCompletPage");
+		Assert.Equal(4, Status.currentlevel);
+		Assert.Equal(4, PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions));
+		Assert.Equal(2, PlayerPrefs.GetInt(GameEnums.unlockdGuns));
+		Scenes.Run("nextbtn");
+		Assert.Equal("UpgradePage", Application.loadedLevelName);
+		Assert.Contains("LoadLevel: Loading", output.ToString());
 	}
 }
