@@ -32,13 +32,13 @@ public class MissionSelectPage1 : MonoBehaviour {
 		iTween.MoveTo(_moregamesBtn.gameObject,iTween.Hash("y",-2.8,"time",1f,"delay",0.8,"easetype",("easeIn")));
 
 		
-		totalUnlockedLevels = PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions);
+		totalUnlockedLevels = PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions, 1);
 		// This assumes AllLevels holds 12 entries. Each entry's parent carries the lock sprite and
 		// collider.
 		for(int i =0; i <= 11; i++){
 			
 			// The first N entries are unlocked, so N = 3 opens indices 0 to 2. With no stored
-			// value GetInt returns 0 and all stay locked.
+			// value GetInt returns 1, so a new player has the first mission open.
 			if(i<totalUnlockedLevels){
 				print("fals::"+totalUnlockedLevels);
 				//hilights the levels in scene
@@ -75,6 +75,7 @@ public class MissionSelectPage1 : MonoBehaviour {
 					// hit.
 					if(hit.transform.name == "level"+i  && i <=  totalUnlockedLevels ){	
 						Loading.levelName = "level" + i;
+						Status.currentlevel = i;
 						Application.LoadLevel("Loading");
 					}
 				}
