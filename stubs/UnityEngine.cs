@@ -163,7 +163,12 @@ namespace UnityEngine
 
 		static bool Live(MonoBehaviour script)
 		{
-			return script.enabled && scene.Contains(script.gameObject) && script.gameObject.activeInHierarchy;
+			return script.enabled && Active(script.gameObject);
+		}
+
+		internal static bool Active(GameObject gameObject)
+		{
+			return scene.Contains(gameObject) && gameObject.activeInHierarchy;
 		}
 
 		static void Send(MonoBehaviour script, string message)
@@ -192,7 +197,7 @@ namespace UnityEngine
 		/// <summary>Hits the tapped object when it is active and has an enabled Collider.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance = float.PositiveInfinity)
 		{
-			var collider = Engine.tapped == null || !Engine.scene.Contains(Engine.tapped) || !Engine.tapped.activeInHierarchy ? null : Engine.tapped.GetComponent<Collider>();
+			var collider = Engine.tapped != null && Engine.Active(Engine.tapped) ? Engine.tapped.GetComponent<Collider>() : null;
 			hit = new RaycastHit { collider = collider != null && collider.enabled ? collider : null };
 			return hit.collider != null;
 		}

@@ -15,11 +15,16 @@ public class GameTests
 
 	public GameTests()
 	{
+		Clean();
+		Console.SetOut(output);
+	}
+
+	static void Clean()
+	{
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
 		Status.currentlevel = Status.pointsScore = Status.bonus = Status.headShotsScore = 0;
 		Loading.levelName = null;
-		Console.SetOut(output);
 	}
 
 	static void Play(params string[] tokens)
@@ -99,8 +104,7 @@ public class GameTests
 	{
 		foreach (var restore in new[] { false, true })
 		{
-			Engine.Reset();
-			PlayerPrefs.DeleteAll();
+			Clean();
 			GoogleIAB.setPaid("com.seldevia.nightsniper." + product);
 			if (restore) Scenes.Boot(); else Play("StorePage", button);
 			Assert.Equal(noAds, PlayerPrefs.GetInt("NoAdsBuy"));
