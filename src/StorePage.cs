@@ -21,15 +21,15 @@ public class StorePage : MonoBehaviour {
 		// 0.7–0.8 s.
 		iTween.FadeFrom(_storeBg.gameObject, iTween.Hash( "alpha", 0 , "time", 1f, "delay", .1, "easetype", iTween.EaseType.easeIn));
 		iTween.MoveFrom(_title.gameObject, iTween.Hash( "y", 10f , "time", .3f, "delay", .2, "easetype", iTween.EaseType.easeIn));
-		iTween.MoveFrom(_storebtns.gameObject, iTween.Hash( "x", 15 , "time", 1, "delay", .3, "esetype", iTween.EaseType.easeIn));
+		iTween.MoveFrom(_storebtns.gameObject, iTween.Hash( "x", 15 , "time", 1, "delay", .3, "easetype", iTween.EaseType.easeIn));
 
 		// Unlike MoveFrom above, MoveTo ends at y = -3.19 rather than at the object's scene
 		// position.
-		iTween.MoveTo(_homeBtn.gameObject, iTween.Hash( "y", -3.19 , "time", 1, "delay", .7, "esetype", iTween.EaseType.easeIn));
+		iTween.MoveTo(_homeBtn.gameObject, iTween.Hash( "y", -3.19 , "time", 1, "delay", .7, "easetype", iTween.EaseType.easeIn));
 
-		iTween.MoveTo(_moregames.gameObject, iTween.Hash( "y", -3.19 , "time", 1, "delay", .8, "esetype", iTween.EaseType.easeIn));
+		iTween.MoveTo(_moregames.gameObject, iTween.Hash( "y", -3.19 , "time", 1, "delay", .8, "easetype", iTween.EaseType.easeIn));
 
-		iTween.MoveTo(_restore.gameObject, iTween.Hash( "y", -3.19 , "time", 1, "delay", .7, "esetype", iTween.EaseType.easeIn));
+		iTween.MoveTo(_restore.gameObject, iTween.Hash( "y", -3.19 , "time", 1, "delay", .7, "easetype", iTween.EaseType.easeIn));
 		
 	
 		checkLocks();
