@@ -1,3 +1,2 @@
-// The start: boots the game, then runs each token in turn (see Scenes.Run).
-Scenes.Boot();
-foreach (var token in args) Scenes.Run(token);
+// The start: boots the game, then runs each token in turn (see Scenes.Play).
+Scenes.Play(args);

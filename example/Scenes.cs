@@ -21,6 +21,13 @@ public static class Scenes
 		Engine.Wait(0.2f);
 	}
 
+	/// <summary>The start: boots the game, then runs each token in turn.</summary>
+	public static void Play(params string[] tokens)
+	{
+		Boot();
+		foreach (var token in tokens) Run(token);
+	}
+
 	/// <summary>Name=N sets Status.Name, or else the PlayerPrefs int Name; a page script's name loads
 	/// that page; any other token taps the object of that name.</summary>
 	public static void Run(string token)

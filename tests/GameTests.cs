@@ -27,12 +27,6 @@ public class GameTests
 		Loading.levelName = null;
 	}
 
-	static void Play(params string[] tokens)
-	{
-		Scenes.Boot();
-		foreach (var token in tokens) Scenes.Run(token);
-	}
-
 	int Printed(string line)
 	{
 		return output.ToString().Split('\n').Count(l => l.StartsWith(line));
@@ -55,7 +49,7 @@ public class GameTests
 	[Fact]
 	public void UnityAdsStartsAtBootAndAnAdFollowsTheWonPage()
 	{
-		Play("LevelCompletPage");
+		Scenes.Play("LevelCompletPage");
 		Assert.True(Advertisement.isInitialized);
 		Assert.Equal(1, Printed("AdMob: interstitial shown"));
 	}
@@ -63,7 +57,7 @@ public class GameTests
 	[Fact]
 	public void ShowAdGivesNoneAfterNoAdsElseTheInterstitialWhenReadyElseUnityAds()
 	{
-		Play("LevelFailPage");
+		Scenes.Play("LevelFailPage");
 		Assert.Equal(1, Printed("AdMob: interstitial shown"));
 		Scenes.Run("LevelFailPage");
 		Assert.Equal(1, Printed("Unity Ads: ad shown"));
@@ -79,14 +73,14 @@ public class GameTests
 	[Fact]
 	public void MoreGamesOnTheLostPageOpensTheDeveloperPage()
 	{
-		Play("LevelFailPage", "moregames");
+		Scenes.Play("LevelFailPage", "moregames");
 		Assert.Equal(1, Printed("OpenURL: https://play.google.com/store/apps/developer"));
 	}
 
 	[Fact]
 	public void UnpaidPurchaseUnlocksNothingAndQueriesAgainWhileAPaidOneUnlocks()
 	{
-		Play("StorePage", "Buybtn1");
+		Scenes.Play("StorePage", "Buybtn1");
 		Assert.Equal(0, PlayerPrefs.GetInt(GameEnums.unlockdGuns));
 		Assert.Equal(2, Printed("GoogleIAB.queryInventory"));
 
@@ -106,7 +100,7 @@ public class GameTests
 		{
 			Clean();
 			GoogleIAB.setPaid("com.seldevia.nightsniper." + product);
-			if (restore) Scenes.Boot(); else Play("StorePage", button);
+			if (restore) Scenes.Boot(); else Scenes.Play("StorePage", button);
 			Assert.Equal(noAds, PlayerPrefs.GetInt("NoAdsBuy"));
 			Assert.Equal(guns, PlayerPrefs.GetInt(GameEnums.unlockdGuns));
 			Assert.Equal(missions, PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions));
@@ -116,14 +110,14 @@ public class GameTests
 	[Fact]
 	public void StoreHomeLoadsTheMenu()
 	{
-		Play("StorePage", "homebtn");
+		Scenes.Play("StorePage", "homebtn");
 		Assert.Equal("MenuPage", Application.loadedLevelName, ignoreCase: true);
 	}
 
 	[Fact]
 	public void NewPlayerHasTheFirstMissionOpenAndChoosingItStartsIt()
 	{
-		Play("MissionSelectPage1");
+		Scenes.Play("MissionSelectPage1");
 		var first = GameObject.Find("level1");
 		Assert.False(first.transform.parent.GetComponent<SpriteRenderer>().enabled);
 		Assert.False(first.transform.parent.GetComponent<BoxCollider>().enabled);
@@ -138,7 +132,7 @@ public class GameTests
 	[Fact]
 	public void LockedMissionIsRefused()
 	{
-		Play("TotalUnlockedMissions=3", "MissionSelectPage1", "level4");
+		Scenes.Play("TotalUnlockedMissions=3", "MissionSelectPage1", "level4");
 		Assert.Equal("MissionSelectPage1", Application.loadedLevelName);
 		Assert.Null(Loading.levelName);
 	}
@@ -146,7 +140,7 @@ public class GameTests
 	[Fact]
 	public void WonPageMovesProgressOnAndNextGoesThroughLoadingToUpgrades()
 	{
-		Play("currentlevel=3", "LevelCompletPage");
+		Scenes.Play("currentlevel=3", "LevelCompletPage");
 		Assert.Equal(4, Status.currentlevel);
 		Assert.Equal(4, PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions));
 		Assert.Equal(2, PlayerPrefs.GetInt(GameEnums.unlockdGuns));
@@ -158,7 +152,7 @@ public class GameTests
 	[Fact]
 	public void WonPageOnlyRaisesTheMissionAndGunCounts()
 	{
-		Play("TotalUnlockedMissions=5", "currentlevel=1", "LevelCompletPage");
+		Scenes.Play("TotalUnlockedMissions=5", "currentlevel=1", "LevelCompletPage");
 		Assert.Equal(5, PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions));
 
 		foreach (var (reached, guns) in new[] { (7, 3), (9, 4), (11, 5) })
@@ -175,14 +169,14 @@ public class GameTests
 	[Fact]
 	public void WonPageLabelsShowTheScores()
 	{
-		Play("pointsScore=1200", "bonus=300", "headShotsScore=4", "LevelCompletPage");
+		Scenes.Play("pointsScore=1200", "bonus=300", "headShotsScore=4", "LevelCompletPage");
 		Assert.Contains(string.Join(Environment.NewLine, "GUI.Label: 1200", "GUI.Label: 300", "GUI.Label: 4"), output.ToString());
 	}
 
 	[Fact]
 	public void RetryOnTheLostPageReplaysTheChosenMission()
 	{
-		Play("TotalUnlockedMissions=3", "MissionSelectPage1", "level3", "LevelFailPage", "Retrybtn");
+		Scenes.Play("TotalUnlockedMissions=3", "MissionSelectPage1", "level3", "LevelFailPage", "Retrybtn");
 		Assert.Equal("level3", Application.loadedLevelName);
 	}
 
