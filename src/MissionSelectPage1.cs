@@ -35,7 +35,7 @@ public class MissionSelectPage1 : MonoBehaviour {
 		totalUnlockedLevels = PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions, 1);
 		// This assumes AllLevels holds 12 entries. Each entry's parent carries the lock sprite and
 		// collider.
-		for(int i =0; i <= 11; i++){
+		for(int i =0; i < totalMissions; i++){
 			
 			// The first N entries are unlocked, so N = 3 opens indices 0 to 2. With no stored
 			// value GetInt returns 1, so a new player has the first mission open.
@@ -68,7 +68,7 @@ public class MissionSelectPage1 : MonoBehaviour {
 			if ( Physics.Raycast( ray, out hit ,1000 ) )
 			{
 				//for mission select
-				for (int i = 1; i <= 12; i++)
+				for (int i = 1; i <= totalMissions; i++)
 				{
 					// Object names are 1-based while AllLevels is 0-based, so level1 is
 					// AllLevels[0]. The count check still refuses a locked mission whose object is
