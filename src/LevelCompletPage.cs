@@ -20,12 +20,12 @@ public class LevelCompletPage : MonoBehaviour {
 	
 	void Start(){
 		
-		iTween.FadeFrom(_LCBg.gameObject,iTween.Hash ("alpha", 0,"time",1f,"delay",0.1,"easetype",("easeIn")));
-		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10,"time",1,"delay",0.1,"easetype",("easeIn")));
-		iTween.MoveFrom(_nextBtn.gameObject,iTween.Hash("x",10,"time",1,"delay",0.1,"easetype",("easeIn")));
-		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"easetype",("easeIn")));
-		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"easetype",("easeIn")));
-		iTween.MoveFrom(_shareBtn.gameObject,iTween.Hash("x",10,"time",1,"delay",0.8,"easetype",("easeIn")));
+		iTween.FadeFrom(_LCBg.gameObject,iTween.Hash ("alpha", 0,"time",1f,"delay",0.1,"easetype","easeIn"));
+		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10,"time",1,"delay",0.1,"easetype","easeIn"));
+		iTween.MoveFrom(_nextBtn.gameObject,iTween.Hash("x",10,"time",1,"delay",0.1,"easetype","easeIn"));
+		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"easetype","easeIn"));
+		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"easetype","easeIn"));
+		iTween.MoveFrom(_shareBtn.gameObject,iTween.Hash("x",10,"time",1,"delay",0.8,"easetype","easeIn"));
 		
 		print(Status.pointsScore +" : StatuspointsScore");
 		

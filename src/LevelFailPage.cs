@@ -14,11 +14,11 @@ public class LevelFailPage : MonoBehaviour {
 	public GameObject _homeBtn;
 	
 	void Start(){
-		iTween.FadeFrom(_LFBg.gameObject,iTween.Hash ("alpha", 0,"time",1f,"delay",0.1,"easetype",("easeIn")));
-		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10.0f,"time",1,"delay",0.3,"easetype",("easeIn")));
-		iTween.MoveFrom(_retryBtn.gameObject,iTween.Hash("x",10.0f,"time",1,"delay",0.5,"easetype",("easeIn")));
-		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"easetype",("easeIn")));
-		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.8,"easetype",("easeIn")));
+		iTween.FadeFrom(_LFBg.gameObject,iTween.Hash ("alpha", 0,"time",1f,"delay",0.1,"easetype","easeIn"));
+		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10.0f,"time",1,"delay",0.3,"easetype","easeIn"));
+		iTween.MoveFrom(_retryBtn.gameObject,iTween.Hash("x",10.0f,"time",1,"delay",0.5,"easetype","easeIn"));
+		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"easetype","easeIn"));
+		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.8,"easetype","easeIn"));
 		
 		// This uses the same 2.5 s delay as the win page, after the last tween ends at 1.8 s.
 		Invoke("ShowAd",2.5f);	

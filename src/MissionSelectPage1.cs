@@ -26,10 +26,10 @@ public class MissionSelectPage1 : MonoBehaviour {
 	{
 			
 
-		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10,"time",1f,"delay",0.1,"easetype",("easeIn")));
-		iTween.FadeFrom(_levels.gameObject,iTween.Hash ("alpha", 0,"time",1f,"delay",0.5,"easetype",("easeIn")));
-		iTween.MoveTo(_homeBtn.gameObject,iTween.Hash("y",-2.8,"time",1f,"delay",0.7,"easetype",("easeIn")));
-		iTween.MoveTo(_moregamesBtn.gameObject,iTween.Hash("y",-2.8,"time",1f,"delay",0.8,"easetype",("easeIn")));
+		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10,"time",1f,"delay",0.1,"easetype","easeIn"));
+		iTween.FadeFrom(_levels.gameObject,iTween.Hash ("alpha", 0,"time",1f,"delay",0.5,"easetype","easeIn"));
+		iTween.MoveTo(_homeBtn.gameObject,iTween.Hash("y",-2.8,"time",1f,"delay",0.7,"easetype","easeIn"));
+		iTween.MoveTo(_moregamesBtn.gameObject,iTween.Hash("y",-2.8,"time",1f,"delay",0.8,"easetype","easeIn"));
 
 		
 		totalUnlockedLevels = PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions, 1);
