@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class LevelFailPage : MonoBehaviour {
 	
-	private bool levelFailBool;
+	private bool retryTapped;
 	
 	public GameObject _LFBg;
 	public GameObject _title;
@@ -46,7 +46,7 @@ public class LevelFailPage : MonoBehaviour {
 		
 			if ( Physics.Raycast( ray, out hit ) ){
 				if(hit.transform.name == "Retrybtn"){	
-					levelFailBool = true;
+					retryTapped = true;
 
 				}
 				
@@ -61,8 +61,8 @@ public class LevelFailPage : MonoBehaviour {
 				
 				// The flag is set and consumed in the same click. It is cleared before loading so
 				// the scene loads only once.
-				if(levelFailBool){
-					levelFailBool = false;
+				if(retryTapped){
+					retryTapped = false;
 					Loading.levelName = "level" + Status.currentlevel;
 					Application.LoadLevel("Loading");	
 				}
