@@ -113,7 +113,7 @@ namespace UnityEngine
 		{
 			foreach (var message in new[] { "Start", "Update", "OnGUI" })
 			{
-				foreach (var script in scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+				foreach (var script in scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
 				{
 					if (!Live(script) || (message == "Start") == script.started) continue;
 					script.started = true;
